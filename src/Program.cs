@@ -1,0 +1,27 @@
+namespace ConsoleApplication3 {
+    using System.Data;
+    using System.Data.SqlClient;
+
+    internal class Program {
+        private static void Main(string[] args) {
+            SqlConnection sourceConnection = new SqlConnection("server=sqlhost.example;user id=sa;database=northwind");
+            SqlConnection destinationConnection = new SqlConnection("server=sqlhost.example;user id=sa;database=northwind");
+            SqlCommand command = new SqlCommand("select * from products", sourceConnection);
+            sourceConnection.Open();
+            destinationConnection.Open();
+            SqlDataReader reader = command.ExecuteReader();
+            // Uses its own connection because the source connection stays busy while the reader is
+            // open.
+            SqlBulkCopy bulkCopy = new SqlBulkCopy(destinationConnection);
+            bulkCopy.DestinationTableName = "copy_of_products";
+            // The destination table must already exist. Columns are matched by position unless
+            // mappings are added.
+            bulkCopy.WriteToServer((IDataReader)reader);
+            sourceConnection.Close();
+            destinationConnection.Close();
+        }
+
+        public Program() {
+        }
+    }
+}

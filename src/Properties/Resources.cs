@@ -1,0 +1,32 @@
+namespace ConsoleApplication3.Properties {
+    internal class Resources {
+        private static System.Resources.ResourceManager _resMgr;
+        private static System.Globalization.CultureInfo _resCulture;
+        
+        internal Resources() {
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static System.Resources.ResourceManager ResourceManager {
+            get {
+                // Built lazily on first use. With no lock, racing first calls may each build a
+                // manager, and the last write wins.
+                if ((_resMgr == null)) {
+                    System.Resources.ResourceManager manager = new System.Resources.ResourceManager("Resources", typeof(Resources).Assembly);
+                    _resMgr = manager;
+                }
+                return _resMgr;
+            }
+        }
+        
+        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static System.Globalization.CultureInfo Culture {
+            get {
+                return _resCulture;
+            }
+            set {
+                _resCulture = value;
+            }
+        }
+    }
+}
