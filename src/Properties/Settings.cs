@@ -8,15 +8,15 @@ namespace ConsoleApplication3.Properties {
                 // second thread from building another.
                 if((m_Value == null)) {
                     System.Threading.Monitor.Enter(m_SyncObject);
-                    if((m_Value == null)) {
-                        try {
+                    try {
+                        if((m_Value == null)) {
                             // If the constructor throws, m_Value stays null and a later call tries
                             // again.
                             m_Value = new Settings();
                         }
-                        finally {
-                            System.Threading.Monitor.Exit(m_SyncObject);
-                        }
+                    }
+                    finally {
+                        System.Threading.Monitor.Exit(m_SyncObject);
                     }
                 }
                 return m_Value;
