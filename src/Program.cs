@@ -4,12 +4,12 @@ namespace ConsoleApplication3 {
 
     internal class Program {
         private static void Main(string[] args) {
-            SqlConnection sourceConnection = new SqlConnection("server=sqlhost.example;user id=sa;database=northwind");
-            SqlConnection destinationConnection = new SqlConnection("server=sqlhost.example;user id=sa;database=northwind");
+            using SqlConnection sourceConnection = new SqlConnection("server=sqlhost.example;user id=sa;database=northwind");
+            using SqlConnection destinationConnection = new SqlConnection("server=sqlhost.example;user id=sa;database=northwind");
             SqlCommand command = new SqlCommand("select * from products", sourceConnection);
             sourceConnection.Open();
             destinationConnection.Open();
-            SqlDataReader reader = command.ExecuteReader();
+            using SqlDataReader reader = command.ExecuteReader();
             // Uses its own connection because the source connection stays busy while the reader is
             // open.
             SqlBulkCopy bulkCopy = new SqlBulkCopy(destinationConnection);
