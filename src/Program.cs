@@ -1,5 +1,4 @@
 namespace ConsoleApplication3 {
-    using System.Data;
     using System.Data.SqlClient;
 
     internal class Program {
@@ -16,7 +15,7 @@ namespace ConsoleApplication3 {
             bulkCopy.DestinationTableName = "copy_of_products";
             // The destination table must already exist. Columns are matched by position unless
             // mappings are added.
-            bulkCopy.WriteToServer((IDataReader)reader);
+            bulkCopy.WriteToServer(reader);
             sourceConnection.Close();
             destinationConnection.Close();
         }
