@@ -12,8 +12,7 @@ namespace ConsoleApplication3.Properties {
                 // Built lazily on first use. With no lock, racing first calls may each build a
                 // manager, and the last write wins.
                 if ((_resMgr == null)) {
-                    System.Resources.ResourceManager manager = new System.Resources.ResourceManager("Resources", typeof(Resources).Assembly);
-                    _resMgr = manager;
+                    _resMgr = new System.Resources.ResourceManager("Resources", typeof(Resources).Assembly);
                 }
                 return _resMgr;
             }
