@@ -19,8 +19,5 @@ namespace ConsoleApplication3 {
             sourceConnection.Close();
             destinationConnection.Close();
         }
-
-        public Program() {
-        }
     }
 }
